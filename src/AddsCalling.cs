@@ -1,0 +1,23 @@
+using UnityEngine;
+using ChartboostSDK;
+
+
+
+/// <summary>
+/// Start and Update are empty, so this component adds no behaviour.
+/// </summary>
+public class AddsCalling : MonoBehaviour {
+	
+   // Use this for initialization
+	void Start () {
+	
+	}
+
+
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+}

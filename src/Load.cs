@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Load : MonoBehaviour {
+	void Start()
+	{
+		// Shows this scene for 1.2 seconds before the main menu.
+		Invoke("loading",1.2f);
+	}
+	public void loading()
+	{
+		Application.LoadLevel("Main Menu");
+	}
+}
