@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty behaviour with no logic.
+/// The lowered officer's trigger: touching a person in the water starts their lift.
 /// </summary>
 public class Heliwaterzone : MonoBehaviour {
 
@@ -12,5 +12,14 @@ public class Heliwaterzone : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
+	}
+
+	void OnTriggerEnter(Collider other)
+	{
+		Animation_Handler_Water person = other.GetComponent<Animation_Handler_Water>();
+		if (person)
+		{
+			person.pickUp = true;
+		}
 	}
 }

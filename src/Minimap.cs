@@ -15,7 +15,7 @@ public class Minimap: MonoBehaviour
 	{
 		// Rebuilds the rotation axes after the target moves this frame; blips read them in their
 		// own LateUpdate.
-		xRotation = new Vector2(target.right.x, -target.right.y);
+		xRotation = new Vector2(target.right.x, -target.right.z);
 		yRotation = new Vector2(-target.forward.x, target.forward.z);
 	}
 	

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Menu_Controls : MonoBehaviour {
+
+	// True while the settings panel is open.
+	public bool SettingsManagement;
+}
