@@ -1,5 +1,6 @@
 // Stand-in for Unity (UnityEngine): vectors, quaternions, colours, rects, rays and random numbers,
 // with Unity's conventions (left-handed, y up, forward +z, Euler turns about z, then x, then y).
+// Printed vectors show -0 as 0, as Unity's runtime does.
 using System;
 using System.Globalization;
 
@@ -18,7 +19,7 @@ namespace UnityEngine
 		public static Vector2 operator *(Vector2 a, float d) { return d * a; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x + 0f, y + 0f); }
 	}
 
 	public struct Vector3
@@ -48,7 +49,7 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x + 0f, y + 0f, z + 0f); }
 	}
 
 	public struct Quaternion
