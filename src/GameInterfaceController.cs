@@ -315,6 +315,8 @@ public class Gameinterfacecontroller : MonoBehaviour
 		//Enable Game Controls
 		joypad.SetActive(true);
 		pausepad.SetActive(true);
+		// Update stopped the timer while the dialog was open; restart it with the controls.
+		time.status = true;
 		pauseButton.SetActive(true);
 		
 		//Disable Level Complete dialogs
@@ -438,6 +440,7 @@ public class Gameinterfacecontroller : MonoBehaviour
 		//Enable Game Controls
 		joypad.SetActive(true);
 		pausepad.SetActive(true);
+		time.status = true;
 		pauseButton.SetActive(true);
 		
 		//Deactivate Next Prew

@@ -208,7 +208,7 @@ public class Helicopter_Physics : MonoBehaviour {
                 Mathf.Lerp(jsSF.height, -5.38f, 1.0f * Time.deltaTime);
             }
         }
-        if (sampleValuey < currenty)
+        if (sampleValuey <= currenty)
         {
             if (Mathf.Abs(Mathf.Abs(sampleValuey) - Mathf.Abs(currenty)) >= 2 && Mathf.Abs(Mathf.Abs(sampleValuey) - Mathf.Abs(currenty)) < 7)
             {
@@ -259,7 +259,7 @@ public class Helicopter_Physics : MonoBehaviour {
             }
 
         }     
-        else if (sampleValuex < currentx)
+        else if (sampleValuex <= currentx)
         {
             if (Mathf.Abs(Mathf.Abs(sampleValuex) - Mathf.Abs(currentx)) > 3 && Mathf.Abs(Mathf.Abs(sampleValuex) - Mathf.Abs(currentx)) < 5)
             {
