@@ -29,7 +29,7 @@ namespace UnityEngine
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 		static bool inFrame;
 		internal static double now;
-		public static int frameCount { get; private set; }
+		static int frameCount;
 		/// <summary>The exceptions that scripts threw during frames.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
 
