@@ -134,7 +134,7 @@ public class WeaponTests : Scene
 	}
 
 	[Fact]
-	public void Enemy_gun_casts_rays_from_its_muzzles_in_order_and_reloads_after_its_ammo()
+	public void Enemy_gun_casts_rays_from_its_muzzles_in_order_or_at_random_and_reloads_after_its_ammo()
 	{
 		CsGun_Enemy g = Obj("gun").AddComponent<CsGun_Enemy>();
 		g.FirePoint = new[] { Obj("m0").transform, Obj("m1", 4).transform, Obj("m2", 8).transform };
@@ -152,6 +152,11 @@ public class WeaponTests : Scene
 		Assert.Empty(Hits());
 		Host.Run(0.2f);
 		Assert.Equal(1, Hits()[0]);
+		g.AttackType = CsGun_Enemy.AttackState.RandomAttack;
+		g.MaxBulletAmmo = 1000;
+		var seen = new System.Collections.Generic.SortedSet<int>();
+		for (int i = 0; i < 4; i++) { Host.Run(0.4f); seen.UnionWith(Hits()); }
+		Assert.Equal(new[] { 0, 1, 2 }, seen);
 	}
 
 	[Fact]
