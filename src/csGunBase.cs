@@ -6,7 +6,7 @@ using System.Collections;
 /// </summary>
 public class csGunBase : MonoBehaviour {
 
-	public Transform[] FirePoint; //총구
+	public Transform[] FirePoint;
 	public float FireDelay;
 	public float MaxFireDelayTime = 0.1f;
 	public float ReloadDelay;
