@@ -24,7 +24,8 @@ namespace UnityEngine
 		internal float Cast(Vector3 o, Vector3 d)
 		{
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
+			Vector3 a = min, b = max;
+			float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, lo = { a.x, a.y, a.z }, hi = { b.x, b.y, b.z };
 			for (int i = 0; i < 3; i++)
 			{
 				if (ds[i] == 0) { if (os[i] < lo[i] || os[i] > hi[i]) return -1; continue; }
