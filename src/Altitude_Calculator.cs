@@ -15,10 +15,13 @@ public class Altitude_Calculator : MonoBehaviour {
 	public GameObject physicsEngine;
 	public bool cameraRotation;
 	public float angle;
+	// Where the officer hangs before the first lift; each lift puts him back there.
+	public Vector3 officierStart;
 	private SmoothFollow jsScript;
 	void Start()
 	{
 		jsScript = GameObject.Find ("heck").gameObject.GetComponent<SmoothFollow> ();
+		officierStart = officier.transform.localPosition;
 	}
 	void Update () {
 		

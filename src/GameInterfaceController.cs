@@ -102,6 +102,11 @@ public class Gameinterfacecontroller : MonoBehaviour
 		// Enable Game Interface Controller and Disable Power Up Selector
 		if (jsScript.ready && !pauseDialogs){
 			
+			// After a rescue hid them, the controls come back once the power has reached 1.
+			if (lastValue == 1 && !pauseButton.activeSelf){
+				enableGameControls();
+			}
+			
 			// Skip All The Level Initial Story Narration  
 			Skip.SetActive(false);
 			

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class csGuidedMissile : csGunBullet {
 
-	public float TurnSpeed = 5.0f;
+	public float TurnSpeed = 10.0f;
 
 	void Update () {
 		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(hair - transform.position), TurnSpeed * Time.deltaTime);

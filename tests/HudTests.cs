@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>Jobs 7 and 21: level start, pause and help.</summary>
 public class HudTests : Scene
 {
-	Gameinterfacecontroller Hud(string level, int index)
+	internal static Gameinterfacecontroller Hud(string level, int index)
 	{
 		Application.loadedLevelName = level; Application.loadedLevel = index;
 		Obj("blades", tag: "blades").AddComponent<Animation>();

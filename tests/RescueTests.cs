@@ -83,7 +83,9 @@ public class RescueTests : Scene
 			a.rescue = c; a.redBlip = Obj("blip"); a.physicsEngine = p.gameObject; a.joypad = pad;
 			a.smf = p.jsSF; a.arhandler = c.look; a.tm = c.tm;
 		}
-		Host.Frame();
+		Gameinterfacecontroller h = HudTests.Hud("Level2", 1);
+		h.jsScript = p.jsSF;
+		h.Onpowerchanged(1);
 		Assert.False(p.physicsEnables);
 		Assert.False(pad.activeSelf);
 		p.height = 0.5f;
@@ -94,6 +96,7 @@ public class RescueTests : Scene
 		Assert.Equal(0, p.height);
 
 		Host.Run(2);
+		Assert.True(h.pauseButton.activeSelf && h.time.seconds > 1);
 		Assert.Equal(2, c.ResuedPeople);
 		Assert.Equal(1, c.look.i);
 	}
@@ -103,8 +106,8 @@ public class RescueTests : Scene
 	{
 		p.transform.position = new Vector3(0, 14, 0);
 		Altitude_Calculator alt = Altimeter();
-		alt.anchorPoint = Obj("anchor", 0, 10);
-		GameObject carrier = Obj("carrier", 0, 10, 0, alt.anchorPoint.transform);
+		alt.anchorPoint = Obj("anchor", 0, 19.85f);
+		GameObject carrier = Obj("carrier", 0.4f, 10, -0.34f, alt.anchorPoint.transform);
 		alt.anchorPoint.SetActive(false);
 		GameObject officer = alt.officier = Obj("officer", 0, 3, 0, carrier.transform);
 		officer.layer = 10;
@@ -122,6 +125,7 @@ public class RescueTests : Scene
 		w.tBattached = Obj("hand", 0, 10, 0, carrier.transform);
 		w.carrier = carrier; w.mainController = alt.controller; w.helicopterObject = w.altiCal = p.gameObject;
 		w.rescue = c; w.redBlip = Obj("blip"); w.tm = c.tm; w.arhandler = c.look;
+		Object.Instantiate(person, new Vector3(20, 0, 0), Quaternion.identity);
 		Host.Frame();
 		Assert.Equal(officer.transform, p.jsSF.target);
 		Assert.False(p.physicsEnables);
@@ -130,6 +134,10 @@ public class RescueTests : Scene
 		Host.Run(3.5f);
 		Rescued(alt.controller);
 		Assert.Equal(p.transform, p.jsSF.target);
+		p.transform.position = new Vector3(20, 11.5f, 0);
+		alt.anchorPoint.transform.position = new Vector3(20, 17.35f, 0);
+		Host.Run(3.5f);
+		Assert.Equal(2, c.ResuedPeople);
 	}
 
 	[Fact]

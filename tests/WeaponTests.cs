@@ -45,10 +45,11 @@ public class WeaponTests : Scene
 		c.missileShoot = g;
 		csGuidedSystem s = c.check = c.guided_missile_script = Obj("launcher", 10, -1, 0).AddComponent<csGuidedSystem>();
 		s.FirePoint = s.transform;
+		s.transform.Rotate(0, -80, 0);
 		s.Missile = Shot<csGuidedMissile>("missile");
 		Enemy_Instantiater e = Obj("spawner").AddComponent<Enemy_Instantiater>();
 		e.enabled = false;
-		e.enemy = Host.Prefab(Obj("enemy"));
+		e.enemy = Host.Prefab(Obj("enemy", scale: 2)).AddComponent<BoxCollider>().gameObject;
 		e.spawnPoints = new[] { Obj("far", 0, 0, 60).transform, Obj("near", 10, 0, 30).transform, Obj("behind", 0, 0, -9).transform };
 		Building_Explosions b = Obj("building", 0, 8, 50, scale: 10).AddComponent<BoxCollider>().gameObject.AddComponent<Building_Explosions>();
 		b.healthbar = Obj("bar");
@@ -69,6 +70,8 @@ public class WeaponTests : Scene
 		c.fire_guided_missile();
 		Assert.Equal("0", c.count_guided_missile.text);
 		Assert.Equal(new Vector3(10, 0, 30), All("missile")[0].GetComponent<csGuidedMissile>().hair);
+		Host.Run(1);
+		Assert.Empty(All("missile"));
 	}
 
 	[Fact]
