@@ -335,7 +335,7 @@ public class Gameinterfacecontroller : MonoBehaviour
 		
 		//Eable Gun Point Symbol
 		xsymbol.SetActive(true);
-		gun.SetActive(true);
+		gun.SetActive(ammoRoster == 1);
 		
 		//Enable Help Button 		
 		help.SetActive(true);
@@ -362,7 +362,7 @@ public class Gameinterfacecontroller : MonoBehaviour
 		//Resume All Background Sounds
 		for (int i=0; i < clips.Length; i++)
 		{
-			// Play restarts sources from the start instead of resuming from the paused point.
+			// Play on a paused source resumes it from the paused point.
 			clips[i].Play();
 		}
 		
@@ -463,7 +463,7 @@ public class Gameinterfacecontroller : MonoBehaviour
 		
 		//Eable Gun Point Symbol
 		xsymbol.SetActive(true);
-		gun.SetActive(true);
+		gun.SetActive(ammoRoster == 1);
 		
 		guns.SetActive(true);
 		
@@ -534,8 +534,8 @@ public class Gameinterfacecontroller : MonoBehaviour
 		float temp = 1.0f;
 		
 		//Earth Fading
-		mat.SetColor("_Color", new Color(mat.color.r, mat.color.g, mat.color.b, temp - value));
-		// Second write subtracts value again, so alpha ends at 1 - 2*value; value 0.3 gives 0.4.
+		mat.SetColor("_Color", new Color(mat.color.r, mat.color.g, mat.color.b, temp));
+		// Second write subtracts value from full, so alpha ends at 1 - value; value 0.3 gives 0.7.
 		mat.SetColor("_Color", new Color(mat.color.r, mat.color.g, mat.color.b, mat.color.a - value));
 		
 		//Spaceship Fading

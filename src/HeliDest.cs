@@ -7,11 +7,13 @@ public class HeliDest : MonoBehaviour {
 	public AudioClip exp;
 	public timer tm;
 	public GameObject gameover;
+	bool crashed;
 	public void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag=="Environment" || other.gameObject.tag == "water") {
-			// Only reacts while no end condition is set, so a crash is not handled twice.
-			if (PlayerPrefs.GetString("GameOver") == "None") {
+			// Only reacts once, while no end condition is set, so a crash is not handled twice.
+			if (PlayerPrefs.GetString("GameOver") == "None" && !crashed) {
+			crashed = true;
 			for (int i=0; i<heliparts.Length; i++) {
 				heliparts[i].gameObject.AddComponent<Rigidbody>();
 				heliparts[i].rigidbody.AddExplosionForce(500,gameObject.transform.position,15,1.0f);

@@ -38,7 +38,7 @@ public class Origin : MonoBehaviour {
 		reCalculate();
 		
 		if (Physics.Raycast(this.transform.position,-Vector3.forward,out hit)) 
-			Debug.DrawRay(this.transform.position,hit.transform.position,Color.red);
+			Debug.DrawRay(this.transform.position,hit.transform.position - this.transform.position,Color.red);
 
 
 		

@@ -14,7 +14,7 @@ public class Parameters_touch : MonoBehaviour {
 	/// Resets camera, time and earnings prefs at level start.
 	/// </summary>
 	void Awake () {
-		count = 0;
+		count = 1;
 		PlayerPrefs.SetFloat("camera", 0);
 		PlayerPrefs.SetFloat("camHeight",11.1f);
 		

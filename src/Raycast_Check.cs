@@ -13,8 +13,7 @@ public class Raycast_Check : MonoBehaviour {
     {
         if (Physics.Raycast(transform.position, transform.forward, out hit, float.PositiveInfinity))
         {
-            // The hit object must have a SpriteRenderer or this line throws.
-            Sprite sprite = hit.transform.gameObject.GetComponent<SpriteRenderer>().sprite;
+            SpriteRenderer sprite = hit.transform.gameObject.GetComponent<SpriteRenderer>();
             
             Debug.DrawRay(gameObject.transform.position, transform.forward, Color.green);
 

@@ -7,10 +7,10 @@ public class contDownTimer : MonoBehaviour {
 	public int GoalTime=10;
 	void Update()
 	{
-		// Counts down in real frame time; at zero or below, GameOver runs every frame.
+		// Counts down in real frame time; at zero or below, GameOver runs once, while the panel is hidden.
 		seconds-=Time.deltaTime;
 		countDown.gameObject.GetComponent<Text>().text = (seconds.ToString("0"));
-		if(seconds <= 0)
+		if(seconds <= 0 && !gameover.activeSelf)
 		{
 			GameOver();
 		}

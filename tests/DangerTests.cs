@@ -168,9 +168,10 @@ public class DangerTests : Scene
 		Assert.Equal("None", PlayerPrefs.GetString("GameOver"));
 		Assert.True(car.enabled);
 
+		PlayerPrefs.SetInt("AdColony", 1);
 		Fly(100, 9.9f);
 		Assert.False(timer.gameover.activeSelf);
-		Host.Run(0.2f);
+		Assert.Equal("AdMob: load interstitial (False)\n", Captured(() => Host.Run(0.2f)));
 		Assert.True(timer.gameover.activeSelf);
 		Assert.Equal(0, Time.timeScale);
 	}

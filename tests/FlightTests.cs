@@ -125,13 +125,13 @@ public class FlightTests : Scene
 		Host.Run(3);
 		Assert.True(Vector3.Distance(new Vector3(-24.77f, 21.1f, 0), f.transform.position) < 0.1f);
 		string seen = "";
-		foreach (char t in "BBBBBBMB")
+		foreach (char t in "BBBBBMB")
 		{
 			Input.touches = At(400, 240, t == 'M' ? TouchPhase.Moved : 0);
 			Host.Frame();
 			seen += PlayerPrefs.GetFloat("camera") + "/" + PlayerPrefs.GetFloat("camHeight") + " ";
 		}
-		Assert.Equal("0/11.1 90/11.1 180/11.1 270/11.1 0/50 0/11.1 0/11.1 90/11.1 ", seen);
+		Assert.Equal("90/11.1 180/11.1 270/11.1 0/50 0/11.1 0/11.1 90/11.1 ", seen);
 		Input.touches = new Touch[0];
 		Host.Run(3);
 		Assert.True(Vector3.Distance(new Vector3(0, 21.1f, 24.77f), f.transform.position) < 0.1f);

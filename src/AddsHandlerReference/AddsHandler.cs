@@ -175,10 +175,12 @@ namespace AddsHandlerReference
 			
 			if (saveMeSwap) {
 				
+				saveMeSwap = false;
 				ShowInterstitial ();
 				
 			} else {
 				
+				saveMeSwap = true;
 				ShowAddColony ();
 				
 			}
