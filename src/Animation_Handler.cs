@@ -45,7 +45,7 @@ public class Animation_Handler : MonoBehaviour {
     IEnumerator done()
     {
         yield return new WaitForSeconds(7);
-        two.SetActive(false); ;
+        two.SetActive(false);
         this.StopCoroutine("done");
     }
     IEnumerator dtwo()

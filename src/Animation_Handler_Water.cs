@@ -82,7 +82,7 @@ public class Animation_Handler_Water : MonoBehaviour {
 			helicopterObject.gameObject.GetComponent<Helicopter_Physics>().functionBrakes(true);	
 			moveUp = false;
 			// Moves the carrier back to its start offset before it is hidden for the next lift.
-			carrier.gameObject.transform.localPosition = new Vector3((float)0.4000411,(float)-9.849998, (float)-0.3399564); 
+			carrier.gameObject.transform.localPosition = new Vector3(0.4000411f,-9.849998f, -0.3399564f); 
 			altiCal.GetComponent<Altitude_Calculator>().officier.transform.localPosition = altiCal.GetComponent<Altitude_Calculator>().officierStart;
 			carrier.transform.parent.gameObject.SetActive(false);
 			// Disabling this object ends its triggers, so the rescue cannot count twice.

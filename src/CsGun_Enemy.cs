@@ -97,7 +97,7 @@ public class CsGun_Enemy : csGunBase {
 		else if (BulletType == BulletState.Raycast)
 		{		//Raycast
 			if(RaycastFireSound) {
-				GameObject RaycastFireSoundGo = (GameObject)Instantiate(RaycastFireSound, FirePoint[Point].position, Quaternion.identity) as GameObject;
+				GameObject RaycastFireSoundGo = (GameObject)Instantiate(RaycastFireSound, FirePoint[Point].position, Quaternion.identity);
 				Destroy(RaycastFireSoundGo, 0.5f);
 			}
 			if(DimissionType == csFunctionGroup.DimissionState._3D) {
@@ -105,7 +105,7 @@ public class CsGun_Enemy : csGunBase {
 				if(Physics.Raycast(FirePoint[Point].position, (FirePoint[Point].forward + randomSpread), out Fire3DHit, RaycastMaxLength)) {
 					if(_BulletKind == csFunctionGroup.BulletKind.Explosive) ApplyForce(TargetTag, RigidBodyHitForce, RigidBodyHitRadious, Fire3DHit.point);
 					if(RaycastHitEffect) {
-						GameObject RaycastHitEffectGo = (GameObject)Instantiate(RaycastHitEffect, Fire3DHit.point, Quaternion.identity) as GameObject;
+						GameObject RaycastHitEffectGo = (GameObject)Instantiate(RaycastHitEffect, Fire3DHit.point, Quaternion.identity);
 						Destroy(RaycastHitEffectGo.gameObject, 0.5f);
 					}
 				}
@@ -114,7 +114,7 @@ public class CsGun_Enemy : csGunBase {
 				RaycastHit2D Fire2DHit = Physics2D.Raycast(FirePoint[Point].position, (FirePoint[Point].forward + randomSpread), RaycastMaxLength);
 				if(Fire2DHit) {
 					if(RaycastHitEffect) {
-						GameObject RaycastHitEffectGo = (GameObject)Instantiate(RaycastHitEffect, Fire2DHit.point, Quaternion.identity) as GameObject;
+						GameObject RaycastHitEffectGo = (GameObject)Instantiate(RaycastHitEffect, Fire2DHit.point, Quaternion.identity);
 						Destroy(RaycastHitEffectGo.gameObject, 0.5f);
 					}
 				
@@ -126,7 +126,7 @@ public class CsGun_Enemy : csGunBase {
 		//총구 앞에 이펙트가 발생함
 		if (isMuzzle)
 		{
-			Transform MuzzleGo = (Transform)Instantiate(Muzzle, FirePoint[Point].position, FirePoint[Point].rotation) as Transform;
+			Transform MuzzleGo = (Transform)Instantiate(Muzzle, FirePoint[Point].position, FirePoint[Point].rotation);
 			Destroy(MuzzleGo.gameObject, 0.2f);
 		}
 		
@@ -137,7 +137,7 @@ public class CsGun_Enemy : csGunBase {
 		if (isCatridge)
 		{
 			// CatridgeCasePoint is indexed like FirePoint and needs as many entries.
-			Transform CatridgeCaseGo = (Transform)Instantiate(CatridgeCase, CatridgeCasePoint[Point].position, CatridgeCasePoint[Point].rotation) as Transform;
+			Transform CatridgeCaseGo = (Transform)Instantiate(CatridgeCase, CatridgeCasePoint[Point].position, CatridgeCasePoint[Point].rotation);
 			Destroy(CatridgeCaseGo.gameObject, 2f);
 		}
 	}

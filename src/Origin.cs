@@ -17,7 +17,7 @@ public class Origin : MonoBehaviour {
 		// degrees, at (293.9, 0, 404.5) from the centre.
 		for(int i=0;i<numberofPoints;i++)
 		{
-			float t=(float)i/(float)numberofPoints;
+			float t=(float)i/numberofPoints;
 			float angle = t * Mathf.PI *2.0f;
 			
 			float X = Mathf.Sin(angle) * radius;
