@@ -33,8 +33,7 @@ public class Altitude_Calculator : MonoBehaviour {
 		if (Physics.Raycast(transform.position, fwd, out hit, Mathf.Infinity, layermask)) {
 
 			TextMesh altitudeOut = this.altitude.GetComponent<TextMesh>();
-			float x = hit.distance;
-			altitudeOut.text = x.ToString("0.0");
+			altitudeOut.text = hit.distance.ToString("0.0");
 			// Below 1 unit two controller children are hidden.
 			if (hit.distance < 1) {
 				controller.transform.GetChild(1).gameObject.SetActive(false);

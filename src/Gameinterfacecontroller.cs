@@ -531,10 +531,8 @@ public class Gameinterfacecontroller : MonoBehaviour
 		// Switches to a transparent shader so alpha changes can fade the material.
 		mat.shader = Shader.Find("Transparent/Diffuse");
 		
-		float temp = 1.0f;
-		
 		//Earth Fading
-		mat.SetColor("_Color", new Color(mat.color.r, mat.color.g, mat.color.b, temp));
+		mat.SetColor("_Color", new Color(mat.color.r, mat.color.g, mat.color.b, 1.0f));
 		// Second write subtracts value from full, so alpha ends at 1 - value; value 0.3 gives 0.7.
 		mat.SetColor("_Color", new Color(mat.color.r, mat.color.g, mat.color.b, mat.color.a - value));
 		

@@ -22,20 +22,17 @@ public class Health_Manager : MonoBehaviour {
 		if(obj.collider.gameObject.tag == "bullet")
 		{
 			// Damage is subtracted from the bar's x scale, so a bullet takes 0.05 of it.
-			float value = 0.05f;
-			decreaseHealth(value);
+			decreaseHealth(0.05f);
 		}
 		if(obj.collider.gameObject.tag == "missile")
 		{
-			float value = 1f;
 			Instantiate(hittingFx,obj.transform.position,Quaternion.identity);
-			decreaseHealth(value);
+			decreaseHealth(1f);
 		}
 		if(obj.collider.gameObject.tag == "rocket")
 		{
-			float value = 0.3f;
 			Instantiate(hittingFx,obj.transform.position,Quaternion.identity);
-			decreaseHealth(value);
+			decreaseHealth(0.3f);
 		}
 	}
 
