@@ -46,7 +46,7 @@ public class Altitude_Calculator : MonoBehaviour {
 			// 10 to 20 units is the safe hover band shown in green; higher is yellow, lower red.
 			if (hit.distance >= 10.0f && hit.distance <= 20.0f) {
 				
-				this.altitude.GetComponent<TextMesh>().color = new Color(0.0f, 1.0f, 0.0f, 1.0f);
+				this.altitude.GetComponent<TextMesh>().color = Color.green;
 
 			}
 			else if (hit.distance > 20.0f) {
@@ -55,7 +55,7 @@ public class Altitude_Calculator : MonoBehaviour {
 			}
 			else {
 				
-				this.altitude.GetComponent<TextMesh>().color = new Color(1.0f, 0.0f, 0.0f, 1.0f);
+				this.altitude.GetComponent<TextMesh>().color = Color.red;
 			}
 
 			Debug.DrawLine(transform.position, hit.point, Color.red);

@@ -29,7 +29,7 @@ public class CrossHair : MonoBehaviour {
 	private Vector3 tviewport;
 	void Update () {
 		if (Enemy_Instantiater.filtered.Count > 0) {
-			cross.color = new Color(1, 0, 0, 1);
+			cross.color = Color.red;
 			foreach (GameObject g in guns) {
 				Quaternion rotation = Quaternion.LookRotation(Enemy_Instantiater.filtered.ElementAt(0).Value - g.transform.position);
 				// Eases toward the target each frame; with damping 5 at 60 fps each step covers

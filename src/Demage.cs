@@ -59,7 +59,7 @@ public class Demage : MonoBehaviour
 
 	public void restoreHealth() {
 		Current_Health = 100.0f;
-		health.transform.localScale=new Vector3(1,1,1);
+		health.transform.localScale=Vector3.one;
 	}
 
 	public void Explosion()

@@ -42,7 +42,7 @@ public class Health_Manager : MonoBehaviour {
 		// Once the bar would reach zero it is clamped to zero instead of going negative.
 		if (health.gameObject.transform.localScale.x - value <= 0)
 		{
-			health.gameObject.transform.localScale = new Vector3(0,0,0);
+			health.gameObject.transform.localScale = Vector3.zero;
 			// active keeps Explode from being called again on later hits.
 			if(!active)
 			{

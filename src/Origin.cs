@@ -8,7 +8,7 @@ public class Origin : MonoBehaviour {
 
 	public float radius =500;
 	
-	public Vector3 originPosition = new Vector3(0,0,0);
+	public Vector3 originPosition = Vector3.zero;
 
 	RaycastHit hit;
 	Ray ray;
