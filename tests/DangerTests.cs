@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 14-15: crash and retry, play area.</summary>
+/// <summary>Crash and retry, play area.</summary>
 public class DangerTests : Scene
 {
 	Demage d;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 8 and 9: flight and camera.</summary>
+/// <summary>Flight and camera.</summary>
 public class FlightTests : Scene
 {
 	Helicopter_Physics Heli()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7 and 21: level start, pause and help.</summary>
+/// <summary>Level start, pause and help.</summary>
 public class HudTests : Scene
 {
 	internal static Gameinterfacecontroller Hud(string level, int index)

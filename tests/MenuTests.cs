@@ -3,7 +3,7 @@ using AddsHandlerReference;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-6: splash, main menu, level selection, unlocking, settings panel, ads.</summary>
+/// <summary>Splash, main menu, level selection, unlocking, settings panel, ads.</summary>
 public class MenuTests : Scene
 {
 	[Fact]

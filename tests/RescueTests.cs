@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 10-13: land rescue, water rescue, checkpoints, level complete.</summary>
+/// <summary>Land rescue, water rescue, checkpoints, level complete.</summary>
 public class RescueTests : Scene
 {
 	Helicopter_Physics p;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 22 and 23: the minimap, and the small behaviours.</summary>
+/// <summary>The minimap, and the small behaviours.</summary>
 public class SmallTests : Scene
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 16-17: chase vehicles on their routes, their damage and explosion.</summary>
+/// <summary>Chase vehicles on their routes, their damage and explosion.</summary>
 public class VehicleTests : Scene
 {
 	/// <summary>A chase car at z, which can explode, on a route of trigger waypoints; timer at 42 s.</summary>

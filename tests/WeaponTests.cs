@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18-20: player weapons, enemy guns, buildings.</summary>
+/// <summary>Player weapons, enemy guns, buildings.</summary>
 public class WeaponTests : Scene
 {
 	static GameObject[] All(string tag) => GameObject.FindGameObjectsWithTag(tag);
